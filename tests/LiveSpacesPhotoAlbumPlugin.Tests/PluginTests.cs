@@ -80,7 +80,7 @@ namespace LiveSpacesPhotoAlbumPlugin.Tests
             return plugin.CreateContent(null, ref content);
         }
 
-        private static frmMain ShowDialog(PluginSettings settings)
+        private static frmMain OpenDialog(PluginSettings settings)
         {
             frmMain form = new frmMain(settings);
             form.Show();
@@ -92,7 +92,7 @@ namespace LiveSpacesPhotoAlbumPlugin.Tests
         {
             PluginSettings settings = new PluginSettings(new MemoryProperties());
             settings.ListOfRecentSpaces = "http://first.spaces.live.com,http://second.spaces.live.com";
-            using (frmMain form = ShowDialog(settings))
+            using (frmMain form = OpenDialog(settings))
             {
                 ComboBox spaces = (ComboBox)form.Controls["cbSpace"];
                 Assert.Equal(new object[] { "http://first.spaces.live.com", "http://second.spaces.live.com" }, spaces.Items.Cast<object>());
@@ -115,7 +115,7 @@ namespace LiveSpacesPhotoAlbumPlugin.Tests
         {
             PluginSettings settings = new PluginSettings(new MemoryProperties());
             settings.ListOfRecentSpaces = "http://old.spaces.live.com";
-            using (frmMain form = ShowDialog(settings))
+            using (frmMain form = OpenDialog(settings))
             {
                 LoadAlbums(form);
                 Assert.Equal(new object[] { "Holiday", "Friends & Family" }, ((ComboBox)form.Controls["cbAlbums"]).Items.Cast<object>());
@@ -127,7 +127,7 @@ namespace LiveSpacesPhotoAlbumPlugin.Tests
         [Fact]
         public void LoadPicturesListsTheAlbumsPictures()
         {
-            using (frmMain form = ShowDialog(new PluginSettings(new MemoryProperties())))
+            using (frmMain form = OpenDialog(new PluginSettings(new MemoryProperties())))
             {
                 LoadAlbums(form);
                 ListView pictures = LoadPictures(form);
@@ -139,7 +139,7 @@ namespace LiveSpacesPhotoAlbumPlugin.Tests
         public void PreviewScalesAWidePictureAndKeepsItsOwnSize()
         {
             PluginSettings settings = new PluginSettings(new MemoryProperties());
-            using (frmMain form = ShowDialog(settings))
+            using (frmMain form = OpenDialog(settings))
             {
                 LoadAlbums(form);
                 PictureBox preview = Preview(form, 0);
