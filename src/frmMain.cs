@@ -18,7 +18,6 @@ namespace LiveSpacesPhotoAlbumPlugin
         List<string> PicUrl = new List<string>();
         List<string> PicDescription = new List<string>();
         private string[] m_PreviousSpaces;
-        Image OriginalImage;
         string imageurl = "";
         string album_name = "";
         string album_url = "";
@@ -70,7 +69,7 @@ namespace LiveSpacesPhotoAlbumPlugin
                 {
                     foreach (string s in m_PreviousSpaces)
                     {
-                        if (stringOfRecentSpaces != s)
+                        if (cbSpace.Text != s)
                         {
                             stringOfRecentSpaces = stringOfRecentSpaces + "," + s;
                         }
@@ -113,6 +112,10 @@ namespace LiveSpacesPhotoAlbumPlugin
         #region Load Albums
         private void btnLoadAlbums_Click(object sender, EventArgs e)
         {
+            // A click while the albums still load is ignored, so two loads never fill the lists at
+            // once.
+            if (GetAlbums != null && GetAlbums.IsAlive)
+                return;
             string null_url = cbSpace.Text;
             if (!null_url.StartsWith("http://"))
                 null_url = "http://" + null_url;
@@ -203,6 +206,8 @@ namespace LiveSpacesPhotoAlbumPlugin
         #region Load Pictures
         private void btnLoadPics_Click(object sender, EventArgs e)
         {
+            if (GetPictures != null && GetPictures.IsAlive)
+                return;
             GetPictures = new System.Threading.Thread(new System.Threading.ThreadStart(GetPics));
             GetPictures.Name = "GetPics";
             GetPictures.Start();
@@ -280,6 +285,8 @@ namespace LiveSpacesPhotoAlbumPlugin
                 i = lvPictures.SelectedIndices[0];
             }
             imageurl = PicUrl[i];
+            // Insert waits for this picture's preview, so it never takes another picture's size.
+            btnInsert.Enabled = false;
             LoadPicture = new System.Threading.Thread(new System.Threading.ThreadStart(GetThumbnail));
             LoadPicture.Name = "LoadPicture";
             LoadPicture.Start();
@@ -289,12 +296,21 @@ namespace LiveSpacesPhotoAlbumPlugin
         {
             // Matches the preview box height, so the longer side of the image is scaled to fit it.
             int maxImageSize = 329;
+            // Each preview loads its own picture; only the picture still chosen once it has loaded
+            // stores its size and is shown.
+            string thumbnailurl = imageurl;
+            Image OriginalImage;
             this.Invoke(m_showloading);
 
             try
             {
-                PluginHttpRequest request = new PluginHttpRequest(imageurl);
+                PluginHttpRequest request = new PluginHttpRequest(thumbnailurl);
                 OriginalImage = Image.FromStream(request.GetResponse());
+                if (thumbnailurl != imageurl)
+                {
+                    this.Invoke(m_hideloading);
+                    return;
+                }
                 // The original size is stored, not the scaled preview size.
                 m_settings.Height = OriginalImage.Height;
                 m_settings.Width = OriginalImage.Width;
@@ -335,7 +351,7 @@ namespace LiveSpacesPhotoAlbumPlugin
                         g.DrawImage(OriginalImage, 0, 0, newwidth, newheight);
                     }
                 }
-                Image image = Image.FromHbitmap(img.GetHbitmap());
+                Image image = img;
                 this.Invoke(m_hideloading);
                 this.Invoke(m_getnewimage, new object[] { image });
             }

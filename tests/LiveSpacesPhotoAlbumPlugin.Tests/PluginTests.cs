@@ -114,10 +114,14 @@ namespace LiveSpacesPhotoAlbumPlugin.Tests
         public void LoadAlbumsListsTheAlbumsAndRemembersTheSpace()
         {
             PluginSettings settings = new PluginSettings(new MemoryProperties());
-            settings.ListOfRecentSpaces = "http://old.spaces.live.com";
+            settings.ListOfRecentSpaces = "http://old.spaces.live.com,http://sample.spaces.live.com";
             using (frmMain form = OpenDialog(settings))
             {
-                LoadAlbums(form);
+                form.Controls["cbSpace"].Text = "sample.spaces.live.com";
+                Click(form, "btnLoadAlbums");
+                // A click while the albums still load starts no second load.
+                Click(form, "btnLoadAlbums");
+                WaitFor(() => form.Controls["btnLoadPics"].Enabled);
                 Assert.Equal(new object[] { "Holiday", "Friends & Family" }, ((ComboBox)form.Controls["cbAlbums"]).Items.Cast<object>());
                 Assert.Equal("http://sample.spaces.live.com", form.Controls["cbSpace"].Text);
                 Assert.Equal("http://sample.spaces.live.com,http://old.spaces.live.com", settings.ListOfRecentSpaces);
@@ -130,6 +134,8 @@ namespace LiveSpacesPhotoAlbumPlugin.Tests
             using (frmMain form = OpenDialog(new PluginSettings(new MemoryProperties())))
             {
                 LoadAlbums(form);
+                // A click while the pictures still load starts no second load.
+                Click(form, "btnLoadPics");
                 ListView pictures = LoadPictures(form);
                 Assert.Equal(new[] { "Beach", "Picture2" }, pictures.Items.Cast<ListViewItem>().Select(item => item.Text));
             }
@@ -153,13 +159,22 @@ namespace LiveSpacesPhotoAlbumPlugin.Tests
         public void InsertGivesThePictureLinkedToItsAlbum()
         {
             string content = "";
+            System.Drawing.Size preview = System.Drawing.Size.Empty;
             DialogResult result = CreateContent(ref content, form =>
             {
                 LoadAlbums(form);
-                Preview(form, 1);
+                // Picking another picture, as a click does, clears the first before it selects the
+                // second; Insert then waits for the second's preview.
+                Preview(form, 0);
+                ListView pictures = (ListView)form.Controls["lvPictures"];
+                pictures.Items[0].Selected = false;
+                pictures.Items[1].Selected = true;
+                WaitFor(() => form.Controls["btnInsert"].Enabled);
+                preview = ((PictureBox)form.Controls["picMain"]).Image.Size;
                 Click(form, "btnInsert");
             });
             Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(new System.Drawing.Size(100, 80), preview);
             Assert.Equal("<a href=\"http://sample.spaces.live.com/photos/holiday\" title=\"Holiday\">"
                 + "<img src=\"http://storage.msn.com/items/shell.png\" width=\"100\" height=\"80\" /></a>", content);
         }
