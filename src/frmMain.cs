@@ -21,7 +21,7 @@ namespace LiveSpacesPhotoAlbumPlugin
         string imageurl = "";
         string album_name = "";
         string album_url = "";
-        char[] c = { ',' };
+        char[] separator = { ',' };
 
         public frmMain(PluginSettings settings)
         {
@@ -36,7 +36,7 @@ namespace LiveSpacesPhotoAlbumPlugin
             m_dopostalbum = PostAlbumTasks;
             m_showloading = ShowLoading;
             m_hideloading = HideLoading;
-            m_AddtoComboAlbum = updateCombo1;
+            m_AddtoComboAlbum = UpdateComboAlbums;
             m_AddtoListViewPics = UpdateListView;
             m_doprepic = PrePicTasks;
             m_dopostpic = PostPicTasks;
@@ -47,7 +47,7 @@ namespace LiveSpacesPhotoAlbumPlugin
         {
             // Split always returns at least one element, even for an empty setting, so the Length
             // checks below always pass and index 0 always exists.
-            m_PreviousSpaces = m_settings.ListOfRecentSpaces.Split(c);
+            m_PreviousSpaces = m_settings.ListOfRecentSpaces.Split(separator);
             if (p_ReadWrite)
             {
                 cbSpace.Items.Clear();
@@ -116,25 +116,25 @@ namespace LiveSpacesPhotoAlbumPlugin
             // once.
             if (GetAlbums != null && GetAlbums.IsAlive)
                 return;
-            string null_url = cbSpace.Text;
-            if (!null_url.StartsWith("http://"))
-                null_url = "http://" + null_url;
+            string space_url = cbSpace.Text;
+            if (!space_url.StartsWith("http://"))
+                space_url = "http://" + space_url;
             // The box is updated before the feed suffix is added, so the remembered address never
             // ends in feed.rss.
-            cbSpace.Text = null_url;
+            cbSpace.Text = space_url;
 
-            if (null_url.Substring(0).Contains(".com/"))
-                null_url = null_url + "feed.rss";
+            if (space_url.Substring(0).Contains(".com/"))
+                space_url = space_url + "feed.rss";
 
-            else if (null_url.Substring(0).Contains(".com"))
-                null_url = null_url + "/feed.rss";
+            else if (space_url.Substring(0).Contains(".com"))
+                space_url = space_url + "/feed.rss";
 
             else
             {
                 MessageBox.Show("Sorry, this is isn't a valid Live Space address.", "Big Fat Hairy Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            SpaceLink = null_url;
+            SpaceLink = space_url;
             // The feed is fetched on a separate thread so the dialog stays responsive while it
             // downloads.
             GetAlbums = new System.Threading.Thread(new System.Threading.ThreadStart(GoGetAlbums));
@@ -385,7 +385,7 @@ namespace LiveSpacesPhotoAlbumPlugin
         #endregion
 
         #region Main UI tasks
-        private void updateCombo1(string s)
+        private void UpdateComboAlbums(string s)
         {
             cbAlbums.Items.Add(s);
         }
