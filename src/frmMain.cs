@@ -123,10 +123,10 @@ namespace LiveSpacesPhotoAlbumPlugin
             // ends in feed.rss.
             cbSpace.Text = space_url;
 
-            if (space_url.Substring(0).Contains(".com/"))
+            if (space_url.Contains(".com/"))
                 space_url = space_url + "feed.rss";
 
-            else if (space_url.Substring(0).Contains(".com"))
+            else if (space_url.Contains(".com"))
                 space_url = space_url + "/feed.rss";
 
             else
@@ -332,28 +332,24 @@ namespace LiveSpacesPhotoAlbumPlugin
                 int newwidth, newheight;
                 if (Height > Width)
                 {
-                    asp = (decimal)Width / ((decimal)Height);
+                    asp = (decimal)Width / Height;
                     newheight = maxImageSize;
-                    newwidth = (int)((decimal)newheight * asp);
+                    newwidth = (int)(newheight * asp);
                 }
                 else
                 {
-                    asp = (decimal)Width / ((decimal)Height);
+                    asp = (decimal)Width / Height;
                     newwidth = maxImageSize;
-                    newheight = (int)((decimal)newwidth / asp);
+                    newheight = (int)(newwidth / asp);
                 }
 
                 Bitmap img = new Bitmap(newwidth, newheight);
                 using (Graphics g = Graphics.FromImage(img))
                 {
-                    using (SolidBrush blueBrush = new SolidBrush(Color.Red))
-                    {
-                        g.DrawImage(OriginalImage, 0, 0, newwidth, newheight);
-                    }
+                    g.DrawImage(OriginalImage, 0, 0, newwidth, newheight);
                 }
-                Image image = img;
                 this.Invoke(m_hideloading);
-                this.Invoke(m_getnewimage, new object[] { image });
+                this.Invoke(m_getnewimage, new object[] { img });
             }
             else
             {
